@@ -3,6 +3,7 @@ using System;
 using GameDataStructs;
 using GameDataMethods;
 using CastleSiegeAI;
+using CastleSiegeAudio;
 
 namespace CastleSiege
 {
@@ -50,11 +51,58 @@ namespace CastleSiege
             if (AI.FindCardToPlay(GS, ref card))
             {
                 Console.WriteLine("AI plays " + GS.AI.Hand[card].Title);
+                new GameAudio().PlayAudioEvent(CardAudioEvent(GS.AI.Hand[card]));
+                //Play is asynchronous: the sound stops when the program ends.
+                Console.ReadLine();
             }
             else
             {
                 Console.WriteLine("AI discards " + GS.AI.Hand[AI.FindCardToDiscard(GS.AI)].Title);
             }
+        }
+
+        static GameAudioEvents CardAudioEvent(Card C)
+        {
+            switch (C.Target)
+            {
+                case TargetType.PlayerMasonry:
+                case TargetType.PlayerBarracks:
+                case TargetType.PlayerShrine:
+                    return GameAudioEvents.LevelUp;
+                case TargetType.PlayerWall:
+                case TargetType.PlayerCastle:
+                    return GameAudioEvents.BuildWallCastle;
+                case TargetType.PlayerKing:
+                    return GameAudioEvents.HealKing;
+                case TargetType.PlayerShield:
+                case TargetType.EnemyShield:
+                case TargetType.PlayerEnemyShield:
+                    return GameAudioEvents.Shield;
+                case TargetType.PlayerStone:
+                case TargetType.PlayerRecruits:
+                case TargetType.PlayerMana:
+                case TargetType.AllPlayerMaterials:
+                    return GameAudioEvents.Conjure;
+                case TargetType.EnemyStone:
+                case TargetType.EnemyRecruits:
+                case TargetType.EnemyMana:
+                    return GameAudioEvents.SabotageMats;
+                case TargetType.AllEnemyMaterials:
+                    return GameAudioEvents.StealMats;
+                case TargetType.AllMaterials:
+                    return GameAudioEvents.Eradicate;
+                case TargetType.EnemyKing:
+                    return GameAudioEvents.RogueAttack;
+            }
+            //Attack, EnemyWall and EnemyCastle sound by who attacks.
+            switch (C.CardType)
+            {
+                case CardType.Barracks:
+                    return GameAudioEvents.WarriorAttack;
+                case CardType.Shrine:
+                    return GameAudioEvents.MageAttack;
+            }
+            return GameAudioEvents.DefaultAttack;
         }
 
         static void PrintPlayer(String Name, Player P)

@@ -35,36 +35,37 @@ namespace GameDataMethods
         {
             List<Card> Cardlist = new List<Card>();
 
-            XmlReader reader = XmlReader.Create(Directory.GetCurrentDirectory()+ "/GameData.xml");
-            while (reader.Read())
+            using (XmlReader reader = XmlReader.Create(Directory.GetCurrentDirectory()+ "/GameData.xml"))
             {
-                // React only on nodes with name "Card"
-                if (reader.IsStartElement())
+                while (reader.Read())
                 {
-                    switch (reader.Name)
+                    // React only on nodes with name "Card"
+                    if (reader.IsStartElement())
                     {
-                        case "Card":
-                            Card C = new Card();
-                            // Enum.Parse throws when the attribute is missing or names no member,
-                            // and the reader is never closed on that path.
-                            C.CardType = (CardType)Enum.Parse(typeof(CardType), reader["type"], true);  
-                            C.Title = reader["title"];
-                            C.LargeImage = reader["largeImage"];
-                            C.SmallImage = reader["smallImage"];
-                            C.LargeMaskImage = reader["largeMaskImage"];
-                            C.Target = (TargetType)Enum.Parse(typeof(TargetType), reader["target"], true);
-                            // Convert.ToInt32 turns a missing attribute (null) into 0, but a
-                            // non-numeric value throws FormatException.
-                            C.Value = Convert.ToInt32(reader["value"]);
-                            C.Cost = Convert.ToInt32(reader["cost"]);
-                            Int32 quantity = Convert.ToInt32(reader["quantity"]);
-                            // A quantity of 0 or less adds nothing. A quantity of 3 adds the same
-                            // Card object three times, not three copies.
-                            for (Int32 count = 1; count <= quantity; count++)
-                            {
-                                Cardlist.Add(C);
-                            }
-                            break;
+                        switch (reader.Name)
+                        {
+                            case "Card":
+                                Card C = new Card();
+                                // Enum.Parse throws when the attribute is missing or names no member.
+                                C.CardType = (CardType)Enum.Parse(typeof(CardType), reader["type"], true);  
+                                C.Title = reader["title"];
+                                C.LargeImage = reader["largeImage"];
+                                C.SmallImage = reader["smallImage"];
+                                C.LargeMaskImage = reader["largeMaskImage"];
+                                C.Target = (TargetType)Enum.Parse(typeof(TargetType), reader["target"], true);
+                                // Convert.ToInt32 turns a missing attribute (null) into 0, but a
+                                // non-numeric value throws FormatException.
+                                C.Value = Convert.ToInt32(reader["value"]);
+                                C.Cost = Convert.ToInt32(reader["cost"]);
+                                Int32 quantity = Convert.ToInt32(reader["quantity"]);
+                                // A quantity of 0 or less adds nothing. A quantity of 3 adds the same
+                                // Card object three times, not three copies.
+                                for (Int32 count = 1; count <= quantity; count++)
+                                {
+                                    Cardlist.Add(C);
+                                }
+                                break;
+                        }
                     }
                 }
             }
@@ -78,38 +79,40 @@ namespace GameDataMethods
         /// </summary>
         public void PopulateStartingValues(ref GameState GS)
         {
-            XmlReader reader = XmlReader.Create(Directory.GetCurrentDirectory() + "/GameData.xml");
-            while (reader.Read())
+            using (XmlReader reader = XmlReader.Create(Directory.GetCurrentDirectory() + "/GameData.xml"))
             {
-                // React only on nodes with name "Player" or "AI"
-                if (reader.IsStartElement())
+                while (reader.Read())
                 {
-                    switch (reader.Name)
+                    // React only on nodes with name "Player" or "AI"
+                    if (reader.IsStartElement())
                     {
-                        case "Player":
-                            GS.User.Masonry = Convert.ToInt32(reader["masonry"]);
-                            GS.User.Stone = Convert.ToInt32(reader["stone"]);
-                            GS.User.Barracks = Convert.ToInt32(reader["barracks"]);
-                            GS.User.Recruits = Convert.ToInt32(reader["recruits"]);
-                            GS.User.Shrine = Convert.ToInt32(reader["shrine"]);
-                            GS.User.Mana = Convert.ToInt32(reader["mana"]);
-                            GS.User.King = Convert.ToInt32(reader["king"]);
-                            GS.User.Castle = Convert.ToInt32(reader["castle"]);
-                            GS.User.Wall = Convert.ToInt32(reader["wall"]);
-                            GS.User.Shield = Convert.ToInt32(reader["shield"]);
-                            break;
-                        case "AI":
-                            GS.AI.Masonry = Convert.ToInt32(reader["masonry"]);
-                            GS.AI.Stone = Convert.ToInt32(reader["stone"]);
-                            GS.AI.Barracks = Convert.ToInt32(reader["barracks"]);
-                            GS.AI.Recruits = Convert.ToInt32(reader["recruits"]);
-                            GS.AI.Shrine = Convert.ToInt32(reader["shrine"]);
-                            GS.AI.Mana = Convert.ToInt32(reader["mana"]);
-                            GS.AI.King = Convert.ToInt32(reader["king"]);
-                            GS.AI.Castle = Convert.ToInt32(reader["castle"]);
-                            GS.AI.Wall = Convert.ToInt32(reader["wall"]);
-                            GS.AI.Shield = Convert.ToInt32(reader["shield"]);
-                            break;
+                        switch (reader.Name)
+                        {
+                            case "Player":
+                                GS.User.Masonry = Convert.ToInt32(reader["masonry"]);
+                                GS.User.Stone = Convert.ToInt32(reader["stone"]);
+                                GS.User.Barracks = Convert.ToInt32(reader["barracks"]);
+                                GS.User.Recruits = Convert.ToInt32(reader["recruits"]);
+                                GS.User.Shrine = Convert.ToInt32(reader["shrine"]);
+                                GS.User.Mana = Convert.ToInt32(reader["mana"]);
+                                GS.User.King = Convert.ToInt32(reader["king"]);
+                                GS.User.Castle = Convert.ToInt32(reader["castle"]);
+                                GS.User.Wall = Convert.ToInt32(reader["wall"]);
+                                GS.User.Shield = Convert.ToInt32(reader["shield"]);
+                                break;
+                            case "AI":
+                                GS.AI.Masonry = Convert.ToInt32(reader["masonry"]);
+                                GS.AI.Stone = Convert.ToInt32(reader["stone"]);
+                                GS.AI.Barracks = Convert.ToInt32(reader["barracks"]);
+                                GS.AI.Recruits = Convert.ToInt32(reader["recruits"]);
+                                GS.AI.Shrine = Convert.ToInt32(reader["shrine"]);
+                                GS.AI.Mana = Convert.ToInt32(reader["mana"]);
+                                GS.AI.King = Convert.ToInt32(reader["king"]);
+                                GS.AI.Castle = Convert.ToInt32(reader["castle"]);
+                                GS.AI.Wall = Convert.ToInt32(reader["wall"]);
+                                GS.AI.Shield = Convert.ToInt32(reader["shield"]);
+                                break;
+                        }
                     }
                 }
             }

@@ -499,77 +499,75 @@ namespace CastleSiegeAI
         /// </summary>
         public bool FindCardToPlay(GameState GS, ref Int32 Card)
         {
-            Boolean result = false;
-
-            if (result = FindCardForRule1(GS, ref Card))
+            if (FindCardForRule1(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule2(GS, ref Card))
+            else if (FindCardForRule2(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule3(GS, ref Card))
+            else if (FindCardForRule3(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule4(GS, ref Card))
+            else if (FindCardForRule4(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule5(GS, ref Card))
+            else if (FindCardForRule5(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule6(GS, ref Card))
+            else if (FindCardForRule6(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule7(GS, ref Card))
+            else if (FindCardForRule7(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule8(GS, ref Card))
+            else if (FindCardForRule8(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule9(GS, ref Card))
+            else if (FindCardForRule9(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule10(GS, ref Card))
+            else if (FindCardForRule10(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule11(GS, ref Card))
+            else if (FindCardForRule11(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule12(GS, ref Card))
+            else if (FindCardForRule12(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule13(GS, ref Card))
+            else if (FindCardForRule13(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule14(GS, ref Card))
+            else if (FindCardForRule14(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule15(GS, ref Card))
+            else if (FindCardForRule15(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule16(GS, ref Card))
+            else if (FindCardForRule16(GS, ref Card))
             {
                 return true;
             }
-            else if (result = FindCardForRule17(GS, ref Card))
+            else if (FindCardForRule17(GS, ref Card))
             {
                 return true;
             }
-            return result;
+            return false;
         }
 
         /// <summary>
